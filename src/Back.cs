@@ -1,5 +1,5 @@
 /*
- * Handles the Android back key and a quit prompt. On level 0, Escape quits the app. On any other
+ * Handles the Android back key and a quit prompt. On level 0, Escape opens it. On any other
  * level it loads currentLvl minus one, so the scenes must be ordered in the build in play order.
  * OnGUI draws a Yes/No quit dialog while the shared AppController.onGUI flag is set, and either
  * answer clears the flag.
@@ -24,7 +24,7 @@ public class Back : MonoBehaviour
         {
             if (this.currentLvl == 0)
             {
-                Application.Quit();
+                AppController.onGUI = true;
             }
             else
             {

@@ -104,9 +104,8 @@ public class EatSushi : MonoBehaviour
                 // result. Example: a 20 by 20 stamp over (50, 40) covers x from 40 to 59 and y
                 // from 30 to 49.
                 Vector2 vector5 = new Vector2(AppController.getRWidth(vector4.x) - this.dummyTexture.width / 2 + i, AppController.getRWidth(vector4.y) - this.dummyTexture.height / 2 + j);
-                // Only transparent stamp pixels cut, and only inside the texture. The strict
-                // greater-than-0 checks also leave row 0 and column 0 untouched.
-                if (this.dummyTexture.GetPixel(i, j).a == 0 && vector5.x < this.maskedSprite.width && vector5.x > 0 && vector5.y < this.maskedSprite.height && vector5.y > 0)
+                // Only transparent stamp pixels cut, and only inside the texture.
+                if (this.dummyTexture.GetPixel(i, j).a == 0 && vector5.x < this.maskedSprite.width && vector5.x >= 0 && vector5.y < this.maskedSprite.height && vector5.y >= 0)
                 {
                     this.colorPixel = this.maskedSprite.GetPixel(Mathf.FloorToInt(vector5.x), Mathf.FloorToInt(vector5.y));
                     // Keeps the pixel's color and zeroes only its alpha.

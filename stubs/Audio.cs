@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -34,7 +35,7 @@ namespace UnityEngine
         // Stops everything this source plays, one-shots too.
         public void Stop()
         {
-            Engine.Print(this.gameObject.name + ": stops " + string.Join(", ", this.playing));
+            Engine.Print(this.gameObject.name + ": stops" + string.Concat(this.playing.Select(c => " " + c)));
             this.playing.Clear();
         }
     }

@@ -115,6 +115,7 @@ namespace UnityEngine
             GUI.last.Clear();
             Screen.width = 720;
             Screen.height = 1280;
+            Screen.sleepTimeout = 0;
             Application.platform = RuntimePlatform.Android;
             Application.levelToLoad = null;
             ChartBoostAndroid.cached.Clear();

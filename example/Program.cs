@@ -145,7 +145,7 @@ public static class Program
         {
             Texture2D texture = renderer.sprite.texture;
             int transparent = texture.GetPixels(0, 0, texture.width, texture.height).Count(c => c.a == 0);
-            state += ", sprite " + renderer.sprite.name + (renderer.enabled ? "" : " (hidden)") + ", " + transparent + " of " + texture.width * texture.height + " pixels transparent";
+            state += (renderer.sprite.name == "" ? "" : ", sprite " + renderer.sprite.name) + (renderer.enabled ? "" : " (hidden)") + ", " + transparent + " of " + texture.width * texture.height + " pixels transparent";
         }
         if (gameObject.GetComponent(typeof(Animator)) is Animator animator)
         {

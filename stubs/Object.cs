@@ -21,21 +21,13 @@ namespace UnityEngine
 
         public static void Destroy(Object target)
         {
-            if (target is GameObject gameObject)
-            {
-                Engine.Destroy(gameObject);
-                Engine.Print(gameObject.name + " destroyed");
-            }
-            else
-            {
-                ((Component) target).gameObject.components.Remove((Component) target);
-                target.destroyed = true;
-            }
+            Engine.Destroy((GameObject) target);
+            Engine.Print(target.name + " destroyed");
         }
 
         public static void DontDestroyOnLoad(Object target)
         {
-            ((target as GameObject) ?? ((Component) target).gameObject).kept = true;
+            ((GameObject) target).kept = true;
         }
     }
 

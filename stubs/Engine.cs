@@ -43,17 +43,18 @@ namespace UnityEngine
         {
             Engine.Load();
             List<MonoBehaviour> running = Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-            foreach (MonoBehaviour behaviour in running.Where(b => !b.started))
+            // Each condition is read as the loop reaches the script, after the scripts before it ran.
+            foreach (MonoBehaviour behaviour in running.Where(b => !b.started && b.Runs))
             {
-                if (behaviour.Runs)
-                {
-                    behaviour.started = true;
-                    Engine.Send(behaviour, "Start");
-                }
+                behaviour.started = true;
+                Engine.Send(behaviour, "Start");
             }
             foreach (string method in new[] { "Update", "OnGUI" })
             {
-                running.Where(b => b.started).ToList().ForEach(b => { if (b.Runs) Engine.Send(b, method); });
+                foreach (MonoBehaviour behaviour in running.Where(b => b.started && b.Runs))
+                {
+                    Engine.Send(behaviour, method);
+                }
             }
             GUI.EndFrame();
             if (Application.levelToLoad != null)

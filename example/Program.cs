@@ -44,11 +44,9 @@ public static class Program
                 Screen.height = int.Parse(words[2]);
                 break;
             case "object":
+                Transform parent = words.Length % 2 == 1 ? Program.Find(words[2]).transform : null;
                 GameObject gameObject = new GameObject(words[1]);
-                if (words.Length % 2 == 1)
-                {
-                    gameObject.transform.parent = Program.Find(words[2]).transform;
-                }
+                gameObject.transform.parent = parent;
                 if (words.Length >= 4)
                 {
                     gameObject.transform.position = new Vector3(Program.Number(words[words.Length - 2]), Program.Number(words[words.Length - 1]), 0);

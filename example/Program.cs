@@ -135,10 +135,11 @@ public static class Program
         }
     }
 
-    // The object's state: active or not, its sprite, its animator's triggers, its texture's transparent pixels.
+    // The object's state: active or not, its scale, its sprite, its animator's triggers, its texture's transparent pixels.
     private static void Show(GameObject gameObject)
     {
-        string state = gameObject.name + ": " + (gameObject.activeInHierarchy ? "active" : "inactive");
+        Vector3 scale = gameObject.transform.localScale;
+        string state = gameObject.name + ": " + (gameObject.activeInHierarchy ? "active" : "inactive") + FormattableString.Invariant($", scale {scale.x} x {scale.y}");
         if (gameObject.GetComponent(typeof(SpriteRenderer)) is SpriteRenderer renderer && renderer.sprite != null)
         {
             Texture2D texture = renderer.sprite.texture;

@@ -60,7 +60,7 @@ namespace UnityEngine
             if (Application.levelToLoad != null)
             {
                 Application.levelToLoad = null;
-                Engine.objects.FindAll(o => !Engine.Root(o).kept).ForEach(Engine.Destroy);
+                Engine.objects.FindAll(o => o.transform.parent == null && !o.kept).ForEach(Engine.Destroy);
             }
         }
 
@@ -148,14 +148,14 @@ namespace UnityEngine
                 return;
             }
             gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(b => Engine.Wake(b, true));
-            Engine.objects.FindAll(o => o.transform.parent == gameObject.transform && o.activeSelf).ForEach(Engine.Activate);
+            Engine.Children(gameObject).FindAll(o => o.activeSelf).ForEach(Engine.Activate);
         }
 
         internal static void Destroy(GameObject gameObject)
         {
             gameObject.destroyed = true;
             Engine.objects.Remove(gameObject);
-            Engine.objects.FindAll(o => o.transform.parent == gameObject.transform).ForEach(Engine.Destroy);
+            Engine.Children(gameObject).ForEach(Engine.Destroy);
         }
 
         // Calls a script's method by name, private ones too; as in Unity, an exception is printed and
@@ -178,9 +178,9 @@ namespace UnityEngine
             return true;
         }
 
-        private static GameObject Root(GameObject gameObject)
+        private static List<GameObject> Children(GameObject gameObject)
         {
-            return gameObject.transform.parent == null ? gameObject : Engine.Root(gameObject.transform.parent.gameObject);
+            return Engine.objects.FindAll(o => o.transform.parent == gameObject.transform);
         }
     }
 }

@@ -36,10 +36,16 @@ public class AppController
         return h * Screen.height / 1280;
     }
 
-    // Screen pixels back to layout pixels.
+    // Screen pixels back to layout pixels, across.
     public static float getRWidth(float w)
     {
         return w * 720 / Screen.width;
+    }
+
+    // Screen pixels back to layout pixels, up.
+    public static float getRHeight(float h)
+    {
+        return h * 1280 / Screen.height;
     }
 
     // Stretches an x scale by the screen's aspect against the layout's.

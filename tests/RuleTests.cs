@@ -106,5 +106,10 @@ public class RuleTests : SceneTest
         Assert.Equal(0, bitten.GetPixel(99, 99).a);
         // 10 x 20 at the centre, 10 x 10 at the lower-left corner, 5 x 15 at the upper-right edge.
         Assert.Equal(200 + 100 + 75, Transparent(bitten));
+        // On a screen twice as tall, 60 pixels up is 30 layout pixels, so rows 70 to 89 of the texture.
+        Screen.height = 2560;
+        Engine.Tap(piece.gameObject, 0, 60);
+        Assert.Equal(0, bitten.GetPixel(55, 89).a);
+        Assert.Equal(200 + 100 + 75 + 200, Transparent(bitten));
     }
 }

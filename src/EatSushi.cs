@@ -101,8 +101,8 @@ public class EatSushi : MonoBehaviour
             for (int j = 0; j < this.dummyTexture.height; j++)
             {
                 // The offset passes through getRWidth across and getRHeight up, and the stamp is
-                // centered on the result. Example: a 20 by 20 stamp over (50, 40) covers x from 40 to 59 and y
-                // from 30 to 49.
+                // centered on the result. Example: a 20 by 20 stamp over (50, 40) covers x from 40
+                // to 59 and y from 30 to 49.
                 Vector2 vector5 = new Vector2(AppController.getRWidth(vector4.x) - this.dummyTexture.width / 2 + i, AppController.getRHeight(vector4.y) - this.dummyTexture.height / 2 + j);
                 // Only transparent stamp pixels cut, and only inside the texture.
                 if (this.dummyTexture.GetPixel(i, j).a == 0 && vector5.x < this.maskedSprite.width && vector5.x >= 0 && vector5.y < this.maskedSprite.height && vector5.y >= 0)

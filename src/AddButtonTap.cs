@@ -21,11 +21,11 @@ public class AddButtonTap : MonoBehaviour
     {
         if (Input.touchCount == 1)
         {
-            Vector3 vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-            Vector2 point = new Vector2(vector.x, vector.y);
+            Vector3 converted = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+            Vector2 fingerPos = new Vector2(converted.x, converted.y);
             // The touch must begin inside this collider. OverlapPoint returns a single collider at
             // the point, so the tap only counts when that collider is this one.
-            if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(point))
+            if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
                 SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
                 this.addon.SetActive(true);

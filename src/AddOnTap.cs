@@ -31,9 +31,9 @@ public class AddOnTap : MonoBehaviour
     {
         if (Input.touchCount == 1)
         {
-            Vector3 vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-            Vector2 point = new Vector2(vector.x, vector.y);
-            if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(point))
+            Vector3 converted = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+            Vector2 fingerPos = new Vector2(converted.x, converted.y);
+            if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
                 // A type other than 0 or 1 skips both branches and only hides the panel.
                 if (this.type == 0)

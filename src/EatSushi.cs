@@ -46,11 +46,11 @@ public class EatSushi : MonoBehaviour
     {
         if (Input.touchCount == 1)
         {
-            Vector3 vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-            Vector2 point = new Vector2(vector.x, vector.y);
+            Vector3 converted = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+            Vector2 fingerPos = new Vector2(converted.x, converted.y);
             // Each new touch on this collider takes one bite, and detected stops a held finger
             // from biting again.
-            if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(point))
+            if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
                 SoundPoolInit.activity.Call<int>("playSound", new object[] { 1, false });
                 this.Eating(new Vector2(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y));

@@ -28,9 +28,9 @@ public class KnifeTap : MonoBehaviour
     {
         if (Input.touchCount == 1)
         {
-            Vector3 vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-            Vector2 point = new Vector2(vector.x, vector.y);
-            if (Input.GetTouch(0).phase == TouchPhase.Began && !AppController.knifeSelected && this.collider2D == Physics2D.OverlapPoint(point))
+            Vector3 converted = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+            Vector2 fingerPos = new Vector2(converted.x, converted.y);
+            if (Input.GetTouch(0).phase == TouchPhase.Began && !AppController.knifeSelected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
                 this.cutInt++;
                 // Example: the third accepted tap makes cutInt 3 and fires the "Cut3" trigger.

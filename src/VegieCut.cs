@@ -32,9 +32,9 @@ public class VegieCut : MonoBehaviour
     {
         if (Input.touchCount == 1)
         {
-            Vector3 vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-            Vector2 point = new Vector2(vector.x, vector.y);
-            if (Input.GetTouch(0).phase == TouchPhase.Began && this.collider2D == Physics2D.OverlapPoint(point))
+            Vector3 converted = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+            Vector2 fingerPos = new Vector2(converted.x, converted.y);
+            if (Input.GetTouch(0).phase == TouchPhase.Began && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
                 // These are separate if statements, but each one turns an even value into the
                 // following odd one, so a single tap advances at most one step.

@@ -30,16 +30,16 @@ public class EatSushi : MonoBehaviour
     public virtual void CreateDummySprite()
     {
         this.originalSprite = ((SpriteRenderer) this.GetComponent(typeof(SpriteRenderer))).sprite;
-        int i = this.originalSprite.texture.width;
-        int j = this.originalSprite.texture.height;
-        this.originalTextureDummy = new Texture2D(i, j);
+        int width = this.originalSprite.texture.width;
+        int height = this.originalSprite.texture.height;
+        this.originalTextureDummy = new Texture2D(width, height);
         // Copies the whole texture, not just the sprite's rect. GetPixels needs the source texture
         // to be readable.
-        this.originalTextureDummy.SetPixels(this.originalSprite.texture.GetPixels(0, 0, i, j));
+        this.originalTextureDummy.SetPixels(this.originalSprite.texture.GetPixels(0, 0, width, height));
         // Uploads the copied pixels. The new sprite reuses the original rect, with its pivot at
         // the center and 100 pixels per unit.
         this.originalTextureDummy.Apply();
-        ((SpriteRenderer) this.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create(this.originalTextureDummy, this.originalSprite.rect, new Vector2((float) 0.5, (float) 0.5), 100);
+        ((SpriteRenderer) this.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create(this.originalTextureDummy, this.originalSprite.rect, new Vector2(0.5f, 0.5f), 100);
     }
 
     public virtual void Update()
@@ -53,7 +53,7 @@ public class EatSushi : MonoBehaviour
             if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
                 SoundPoolInit.activity.Call<int>("playSound", new object[] { 1, false });
-                this.Eating(new Vector2(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y));
+                this.Eating(Input.GetTouch(0).position);
                 this.detected = true;
             }
             if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
@@ -72,9 +72,9 @@ public class EatSushi : MonoBehaviour
         // Mouse path, which runs only when the platform is not Android.
         if (Input.GetMouseButtonDown(0) && Application.platform != RuntimePlatform.Android)
         {
-            Vector3 vector2 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            Vector2 point2 = new Vector2(vector2.x, vector2.y);
-            if (!this.detected && this.collider2D == Physics2D.OverlapPoint(point2))
+            Vector3 converted = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector2 clickPos = new Vector2(converted.x, converted.y);
+            if (!this.detected && this.collider2D == Physics2D.OverlapPoint(clickPos))
             {
                 this.Eating(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
                 this.detected = true;
@@ -88,14 +88,13 @@ public class EatSushi : MonoBehaviour
 
     public virtual void Eating(Vector2 touchPos)
     {
-        Vector3 vector = Camera.main.WorldToScreenPoint(this.transform.position);
-        Vector2 vector2 = new Vector2(vector.x, vector.y);
+        Vector3 center = Camera.main.WorldToScreenPoint(this.transform.position);
         // Finds the sprite's lower-left corner on screen: its screen center minus half the texture
         // size as passed through getMWidth and getMHeight. Example: a center at (400, 300) with
         // halves of 100 and 80 gives (300, 220).
-        Vector2 vector3 = new Vector2(vector2.x - AppController.getMWidth(this.maskedSprite.width) / 2, vector2.y - AppController.getMHeight(this.maskedSprite.height) / 2);
+        Vector2 corner = new Vector2(center.x - AppController.getMWidth(this.maskedSprite.width) / 2, center.y - AppController.getMHeight(this.maskedSprite.height) / 2);
         // Touch offset from that corner in screen pixels. A touch at (350, 260) gives (50, 40).
-        Vector2 vector4 = new Vector2(touchPos.x - vector3.x, touchPos.y - vector3.y);
+        Vector2 offset = new Vector2(touchPos.x - corner.x, touchPos.y - corner.y);
         for (int i = 0; i < this.dummyTexture.width; i++)
         {
             for (int j = 0; j < this.dummyTexture.height; j++)
@@ -103,14 +102,14 @@ public class EatSushi : MonoBehaviour
                 // The offset passes through getRWidth across and getRHeight up, and the stamp is
                 // centered on the result. Example: a 20 by 20 stamp over (50, 40) covers x from 40
                 // to 59 and y from 30 to 49.
-                Vector2 vector5 = new Vector2(AppController.getRWidth(vector4.x) - this.dummyTexture.width / 2 + i, AppController.getRHeight(vector4.y) - this.dummyTexture.height / 2 + j);
+                Vector2 pixel = new Vector2(AppController.getRWidth(offset.x) - this.dummyTexture.width / 2 + i, AppController.getRHeight(offset.y) - this.dummyTexture.height / 2 + j);
                 // Only transparent stamp pixels cut, and only inside the texture.
-                if (this.dummyTexture.GetPixel(i, j).a == 0 && vector5.x < this.maskedSprite.width && vector5.x >= 0 && vector5.y < this.maskedSprite.height && vector5.y >= 0)
+                if (this.dummyTexture.GetPixel(i, j).a == 0 && pixel.x < this.maskedSprite.width && pixel.x >= 0 && pixel.y < this.maskedSprite.height && pixel.y >= 0)
                 {
-                    this.colorPixel = this.maskedSprite.GetPixel(Mathf.FloorToInt(vector5.x), Mathf.FloorToInt(vector5.y));
+                    this.colorPixel = this.maskedSprite.GetPixel(Mathf.FloorToInt(pixel.x), Mathf.FloorToInt(pixel.y));
                     // Keeps the pixel's color and zeroes only its alpha.
                     this.colorPixel.a = 0;
-                    this.maskedSprite.SetPixel(Mathf.FloorToInt(vector5.x), Mathf.FloorToInt(vector5.y), this.colorPixel);
+                    this.maskedSprite.SetPixel(Mathf.FloorToInt(pixel.x), Mathf.FloorToInt(pixel.y), this.colorPixel);
                 }
             }
         }

@@ -27,7 +27,7 @@ public class AddButtonTap : MonoBehaviour
             // the point, so the tap only counts when that collider is this one.
             if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
-                SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                SoundPoolInit.activity.Call<int>("playSound", 0, false);
                 this.addon.SetActive(true);
                 this.addoff.SetActive(false);
                 this.detected = true;

@@ -38,7 +38,7 @@ public class AddOnTap : MonoBehaviour
                 // A type other than 0 or 1 skips both branches and only hides the panel.
                 if (this.type == 0)
                 {
-                    SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                    SoundPoolInit.activity.Call<int>("playSound", 0, false);
                     // Example: typeNo "3" gives "Addons/3". The path is kept for later scenes and
                     // also loaded here.
                     AppController.plateName = "Addons/" + typeNo;
@@ -46,7 +46,7 @@ public class AddOnTap : MonoBehaviour
                 }
                 else if (this.type == 1)
                 {
-                    SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                    SoundPoolInit.activity.Call<int>("playSound", 0, false);
                     AppController.addOnName = "Addons/" + typeNo;
                     // AddOnSprite reads this flag to decide whether the topping appears later. A
                     // plate pick leaves the flag as it was.

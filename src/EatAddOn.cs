@@ -22,7 +22,7 @@ public class EatAddOn : MonoBehaviour
             Vector2 fingerPos = new Vector2(converted.x, converted.y);
             if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
-                SoundPoolInit.activity.Call<int>("playSound", new object[] { 1, false });
+                SoundPoolInit.activity.Call<int>("playSound", 1, false);
                 // The rest of this Update still runs this frame. After that the inactive object
                 // runs no Update, so clearing detected below only matters if the object is shown
                 // again.

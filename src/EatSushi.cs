@@ -52,7 +52,7 @@ public class EatSushi : MonoBehaviour
             // from biting again.
             if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
-                SoundPoolInit.activity.Call<int>("playSound", new object[] { 1, false });
+                SoundPoolInit.activity.Call<int>("playSound", 1, false);
                 this.Eating(Input.GetTouch(0).position);
                 this.detected = true;
             }

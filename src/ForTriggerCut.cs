@@ -34,7 +34,7 @@ public class ForTriggerCut : MonoBehaviour
 
     public virtual void DropSushiSound()
     {
-        SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+        SoundPoolInit.activity.Call<int>("playSound", 0, false);
     }
 
     public virtual void CutSound()

@@ -12,7 +12,7 @@ public class GAScreenLog : MonoBehaviour
 
     public virtual void Start()
     {
-        GoogleAnalytics.GAActivity.Call("generateGAScreenView", new object[] { this.screenName });
+        GoogleAnalytics.GAActivity.Call("generateGAScreenView", this.screenName);
     }
 
     public virtual void Update()

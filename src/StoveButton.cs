@@ -35,7 +35,7 @@ public class StoveButton : MonoBehaviour
             if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
                 this.anim.SetTrigger("Start");
-                SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                SoundPoolInit.activity.Call<int>("playSound", 0, false);
                 this.detected = true;
             }
         }

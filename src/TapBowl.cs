@@ -29,7 +29,7 @@ public class TapBowl : MonoBehaviour
             Vector2 fingerPos = new Vector2(converted.x, converted.y);
             if (Input.GetTouch(0).phase == TouchPhase.Began && !AppController.bowlSelected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
-                SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                SoundPoolInit.activity.Call<int>("playSound", 0, false);
                 this.anim.SetTrigger("BowlTap");
                 AppController.bowlSelected = true;
             }

@@ -40,25 +40,25 @@ public class VegieCut : MonoBehaviour
                 // following odd one, so a single tap advances at most one step.
                 if (this.detected == 0)
                 {
-                    SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                    SoundPoolInit.activity.Call<int>("playSound", 0, false);
                     this.anim.SetTrigger("KnifeTap");
                     this.detected = 1;
                 }
                 if (this.detected == 2)
                 {
-                    SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                    SoundPoolInit.activity.Call<int>("playSound", 0, false);
                     this.anim.SetTrigger("CabbageTap");
                     this.detected = 3;
                 }
                 if (this.detected == 4)
                 {
-                    SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                    SoundPoolInit.activity.Call<int>("playSound", 0, false);
                     this.anim.SetTrigger("CucumberTap");
                     this.detected = 5;
                 }
                 if (this.detected == 6)
                 {
-                    SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                    SoundPoolInit.activity.Call<int>("playSound", 0, false);
                     this.anim.SetTrigger("CarrotTap");
                     this.detected = 7;
                 }

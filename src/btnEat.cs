@@ -34,8 +34,8 @@ public class btnEat : MonoBehaviour
             {
                 // The four values, the last of them null, are passed in order to the
                 // generateGAEvent method of the Android activity.
-                GoogleAnalytics.GAActivity.Call("generateGAEvent", new object[] { "UX", "touch", "Eat", null });
-                SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                GoogleAnalytics.GAActivity.Call("generateGAEvent", "UX", "touch", "Eat", null);
+                SoundPoolInit.activity.Call<int>("playSound", 0, false);
                 ((EatAddOn) this.addOn.GetComponent(typeof(EatAddOn))).enabled = true;
                 ((EatSushi) this.sushi1.GetComponent(typeof(EatSushi))).enabled = true;
                 ((EatSushi) this.sushi2.GetComponent(typeof(EatSushi))).enabled = true;

@@ -25,7 +25,7 @@ public class btnMainMenu : MonoBehaviour
             Vector2 fingerPos = new Vector2(converted.x, converted.y);
             if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
-                SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                SoundPoolInit.activity.Call<int>("playSound", 0, false);
                 AppController.chartBoostMainMenu = true;
                 Application.LoadLevel(this.lvlNumber);
                 this.detected = true;

@@ -38,7 +38,7 @@ public class waterRiceTap : MonoBehaviour
             if (Input.GetTouch(0).phase == TouchPhase.Began && !this.detected && this.collider2D == Physics2D.OverlapPoint(fingerPos))
             {
                 AppController.boiledRice++;
-                SoundPoolInit.activity.Call<int>("playSound", new object[] { 0, false });
+                SoundPoolInit.activity.Call<int>("playSound", 0, false);
                 this.anim.SetTrigger("Move");
                 this.detected = true;
             }

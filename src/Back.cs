@@ -14,8 +14,8 @@ public class Back : MonoBehaviour
 
     public virtual void Start()
     {
-        // -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen on while playing.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen on while playing.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
     public virtual void Update()
@@ -40,12 +40,12 @@ public class Back : MonoBehaviour
             // The 620 by 400 size goes through AppController.getMWidth and getMHeight. The box is
             // centered by taking half of the leftover screen width and height as its corner.
             GUI.Box(new Rect((Screen.width - AppController.getMWidth(620)) / 2, (Screen.height - AppController.getMHeight(400)) / 2, AppController.getMWidth(620), AppController.getMHeight(400)), "Are You Sure You\nWant To Quit?");
-            if (GUI.Button(new Rect(AppController.getMWidth(150), (float) (Screen.height / 2), AppController.getMWidth(150), AppController.getMHeight(100)), "Yes"))
+            if (GUI.Button(new Rect(AppController.getMWidth(150), Screen.height / 2, AppController.getMWidth(150), AppController.getMHeight(100)), "Yes"))
             {
                 AppController.onGUI = false;
                 Application.Quit();
             }
-            if (GUI.Button(new Rect(AppController.getMWidth(430), (float) (Screen.height / 2), AppController.getMWidth(150), AppController.getMHeight(100)), "No"))
+            if (GUI.Button(new Rect(AppController.getMWidth(430), Screen.height / 2, AppController.getMWidth(150), AppController.getMHeight(100)), "No"))
             {
                 AppController.onGUI = false;
             }

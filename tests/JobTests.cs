@@ -77,7 +77,7 @@ public class JobTests : SceneTest
         Assert.True(Engine.Click("Yes"));
         Assert.False(AppController.onGUI);
         Saw("quits");
-        Assert.Equal(-1, Screen.sleepTimeout);
+        Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
         Engine.Tap(play.gameObject);
         Saw("loads level 3");
 

@@ -8,7 +8,7 @@ using UnityEngine;
 [Serializable]
 public class SelectedFish : MonoBehaviour
 {
-    private SpriteRenderer FishPieceSprite;
+    private SpriteRenderer fishPieceSprite;
 
     public virtual void Start()
     {
@@ -16,8 +16,8 @@ public class SelectedFish : MonoBehaviour
 
     public virtual void Awake()
     {
-        this.FishPieceSprite = (SpriteRenderer) this.GetComponent(typeof(SpriteRenderer));
-        this.FishPieceSprite.sprite = (Sprite) Resources.Load("CutSushi/" + AppController.selectedFishName, typeof(Sprite));
+        this.fishPieceSprite = (SpriteRenderer) this.GetComponent(typeof(SpriteRenderer));
+        this.fishPieceSprite.sprite = (Sprite) Resources.Load("CutSushi/" + AppController.selectedFishName, typeof(Sprite));
     }
 
     public virtual void Update()

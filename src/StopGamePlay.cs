@@ -10,11 +10,11 @@ public class StopGamePlay : MonoBehaviour
 {
     public virtual void Awake()
     {
-        GameObject gameObject = GameObject.Find("GamePlayM");
-        if (gameObject)
+        GameObject gamePlayMusic = GameObject.Find("GamePlayM");
+        if (gamePlayMusic)
         {
             SoundInit.AudioBegin = false;
-            Destroy(gameObject);
+            Destroy(gamePlayMusic);
         }
     }
 

@@ -9,7 +9,7 @@ using Xunit;
 public class JobTests : SceneTest
 {
     [Fact]
-    public void Job01_StartUpReachesTheActivity()
+    public void StartUpReachesTheActivity()
     {
         Add<GAScreenLog>(Obj("Log")).screenName = "Menu";
         Engine.Frame();
@@ -18,7 +18,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job02_MusicPlaysAcrossScenesUntilStopped()
+    public void MusicPlaysAcrossScenesUntilStopped()
     {
         Add<SoundInit>(Obj("GamePlayM")).SoundClip = Clip("theme");
         btnNext next = Tappable<btnNext>("Next", 0, 0);
@@ -39,7 +39,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job03_MenuButtons()
+    public void MenuButtons()
     {
         Touchbtn more = Tappable<Touchbtn>("More", -2, -3);
         more.btnType = 1;
@@ -58,7 +58,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job04_BackKeyAndQuitPrompt()
+    public void BackKeyAndQuitPrompt()
     {
         Add<Back>(Obj("Back"));
         Touchbtn play = Tappable<Touchbtn>("Play", 0, 0);
@@ -87,7 +87,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job05_NextAndMainMenuButtons()
+    public void NextAndMainMenuButtons()
     {
         btnNext next = Tappable<btnNext>("Next", 0, 0);
         next.lvlNumber = 4;
@@ -101,7 +101,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job06_AdsShowTheCachedInterstitialElseAdMob()
+    public void AdsShowTheCachedInterstitialElseAdMob()
     {
         GameObject adMob = Obj("AdMob");
         Add<AdMobInterstitial>(adMob);
@@ -118,7 +118,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job07_PickAFish()
+    public void PickAFish()
     {
         GameObject board = Obj("Board", 0, -3, hidden: true);
         SpriteRenderer boardSprite = Add<SpriteRenderer>(board);
@@ -137,7 +137,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job08_CutTheFish()
+    public void CutTheFish()
     {
         FishSelect fish = Tappable<FishSelect>("Fish3", 2, 3);
         fish.fishNumber = 3;
@@ -170,7 +170,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job09_BoilRice()
+    public void BoilRice()
     {
         GameObject stove = Obj("Stove", 0, -3, hidden: true);
         Add<BoxCollider2D>(stove);
@@ -211,7 +211,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job10_SpreadRiceAndRoll()
+    public void SpreadRiceAndRoll()
     {
         GameObject roll = Obj("Roll");
         Animator animator = Add<Animator>(roll);
@@ -246,7 +246,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job11_CutVegetables()
+    public void CutVegetables()
     {
         VegieCut cut = Tappable<VegieCut>("Board", 0, 0);
         Animator animator = Add<Animator>(cut.gameObject);
@@ -266,7 +266,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job12_CutTheRoll()
+    public void CutTheRoll()
     {
         GameObject roll = Obj("Roll");
         Animator animator = Add<Animator>(roll);
@@ -294,7 +294,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job13_ChoosePlateAndTopping()
+    public void ChoosePlateAndTopping()
     {
         GameObject panel = Obj("Panel", hidden: true);
         AddButtonTap add = Tappable<AddButtonTap>("Add", 0, -4);
@@ -333,7 +333,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job14_ChoicesShowLater()
+    public void ChoicesShowLater()
     {
         AppController.plateName = "Addons/4";
         AppController.addOnName = "Addons/11";
@@ -357,7 +357,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job15_Eat()
+    public void Eat()
     {
         GameObject topping = Obj("Topping", 2, 3);
         Add<BoxCollider2D>(topping);
@@ -394,7 +394,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void Job16_BackgroundFitsTheScreen()
+    public void BackgroundFitsTheScreen()
     {
         Screen.width = 1440;
         GameObject background = Obj("Background");
